@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class jellyEffect : MonoBehaviour {
+	
+	
+	// Use this for initialization
+	void Start () {
+		// Overlapping elastic tweens 0.2 s apart: widen, then heighten, then settle back to 1×1.
+		iTween.ScaleTo(gameObject, iTween.Hash("x",1.4f,"y",1f,"time",1.5f,"delay",2.5f,"easetype", iTween.EaseType.easeOutElastic));
+		iTween.ScaleTo(gameObject, iTween.Hash("x",1f,"y",1.4f,"time",1.5f,"delay", 2.7f,"easetype", iTween.EaseType.easeOutElastic));
+		iTween.ScaleTo(gameObject, iTween.Hash("x",1f,"y",1f,"time",1.5f,"delay", 2.9f,"easetype", iTween.EaseType.easeOutElastic));
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+}
