@@ -217,11 +217,11 @@ public class IceCream : MonoBehaviour {
 		}
 		if(Making.red)
 		{
-			GameObject.Find("child1").GetComponent<tk2dSprite>().SetSprite("brown");
+			GameObject.Find("child1").GetComponent<tk2dSprite>().SetSprite("red");
 		}
 		if(Making.brown)
 		{
-			GameObject.Find("child1").GetComponent<tk2dSprite>().SetSprite("red");
+			GameObject.Find("child1").GetComponent<tk2dSprite>().SetSprite("brown");
 		}
 		if(Making.yellow)
 		{

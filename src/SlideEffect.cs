@@ -21,6 +21,7 @@ public class SlideEffect : MonoBehaviour {
 	public static bool isSlideEffectDone=true;
 	void Start () 
 	{
+		StartCoroutine (slideEffect (angle, time, speed, axis));
 	}
 
 /// <summary>

@@ -17,6 +17,12 @@ public class mainMenu : MonoBehaviour {
 	/// Done in Awake so Start can tween them; each tag needs a tagged object in the scene.
 	/// </summary>
 	void Awake(){
+		if (ShowAds.Instance.interstitial == null)
+		{
+			ShowAds.Instance.lcAdmobBanner = "ca-app-pub-3940256099942544/6300978111";
+			ShowAds.Instance.lcAdmobIntstl = "ca-app-pub-3940256099942544/1033173712";
+			ShowAds.Instance.InitializeAds();
+		}
 		van = GameObject.FindGameObjectWithTag("van");
 		glass = GameObject.FindGameObjectWithTag("glass");
 		yellowglass = GameObject.FindGameObjectWithTag("yellowglass");
