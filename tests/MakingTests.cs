@@ -8,6 +8,7 @@ public class MakingTests
 	{
 		Stage.Open(1);
 		Stage.PlayMaking(2, 2, 2);
+		Assert.Equal(new int[] { 2, 1, 1 }, new int[] { Stage.Count("sound bounce1Sound"), Stage.Count("sound bounce2Sound"), Stage.Count("sound bounce3Sound") });
 		Assert.Equal(2, GameManager.Instance.i_SelectedCar);
 		Assert.Equal("soda-yellow-glass-2", Stage.Sprite("child2").SpriteName);
 		Assert.Equal(new Vector3(1f, 1f, 1f), Stage.Place("child2milk").localScale);
