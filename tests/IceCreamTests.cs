@@ -13,6 +13,9 @@ public class IceCreamTests
 		GameManager.Instance.i_SelectedCar = 2;
 		Stage.Open(2);
 		Stage.Play(Pass);
+		string steps = "buttonSound InSound BottleSound TaskSound buttonSound InSound TaskSound ScoopSound ScoopSound TaskSound buttonSound MenuSound TaskSound ChildSound"
+			+ " TaskSound buttonSound MenuSound ChildSound TaskSound ChildSound InSound TaskSound ChildSound TaskSound PipeSound DrinkSound";
+		Assert.Equal(steps.Split(' '), Stage.Sounds());
 		Transform glass = Stage.Place("Glass2");
 		Assert.Equal(1.5f, glass.localScale.x);
 		Assert.Contains(Engine.Log, line => line.StartsWith("ad admob interstitial") && line.EndsWith(" shown"));

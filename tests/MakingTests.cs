@@ -8,7 +8,9 @@ public class MakingTests
 	{
 		Stage.Open(1);
 		Stage.PlayMaking(2, 2, 2);
-		Assert.Equal(new int[] { 2, 1, 1 }, new int[] { Stage.Count("sound bounce1Sound"), Stage.Count("sound bounce2Sound"), Stage.Count("sound bounce3Sound") });
+		string steps = "buttonSound bounce1Sound bounce2Sound bounce3Sound bounce1Sound TaskSound InSound buttonSound InSound BottleSound TaskSound buttonSound MilkSound TaskSound"
+			+ " buttonSound InSound FlavorSound TaskSound";
+		Assert.Equal(steps.Split(' '), Stage.Sounds());
 		Assert.Equal(2, GameManager.Instance.i_SelectedCar);
 		Assert.Equal("soda-yellow-glass-2", Stage.Sprite("child2").SpriteName);
 		Assert.Equal(new Vector3(1f, 1f, 1f), Stage.Place("child2milk").localScale);

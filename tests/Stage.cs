@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -57,6 +58,14 @@ static class Stage
 	public static int Count(string line)
 	{
 		return Engine.Log.FindAll(logged => logged == line).Count;
+	}
+
+	/// <summary>
+	/// The names of the sounds played so far, in order.
+	/// </summary>
+	public static List<string> Sounds()
+	{
+		return Engine.Log.FindAll(line => line.StartsWith("sound ")).ConvertAll(line => line.Substring(6));
 	}
 
 	public static Transform Place(string name)
