@@ -94,9 +94,13 @@ public static class Program
 		{
 			text += go.GetComponent<tk2dButton>().enabled ? " button on" : " button off";
 		}
-		if (go.audio != null && go.audio.isPlaying || go.particleSystem != null && go.particleSystem.isPlaying)
+		if (go.audio != null && go.audio.isPlaying)
 		{
-			text += go.audio != null ? " sound playing" : " particles playing";
+			text += " sound playing";
+		}
+		if (go.particleSystem != null && go.particleSystem.isPlaying)
+		{
+			text += " particles playing";
 		}
 		if (go.GetComponent<tk2dSpriteAnimator>() != null && go.GetComponent<tk2dSpriteAnimator>().Playing)
 		{
