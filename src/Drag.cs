@@ -10,6 +10,7 @@ public class Drag : MonoBehaviour
 	
 	private Vector3 screenPoint;
 	private Vector3 offset;
+	private int scoopOrder;
 	/// <summary>
 	/// Static, so it is shared by every Drag. The last object pressed overwrites it. Being a
 	/// Vector2, it drops z, so (1, 2, 5) returns as (1, 2, 0).
@@ -30,6 +31,7 @@ public class Drag : MonoBehaviour
 		// Matched by GameObject name, so renaming Scoop or scoopchild breaks this. Order 20 draws
 		// the scoop above the others while it is held.
 		if (gameObject.transform.name == "Scoop") {
+			scoopOrder = GameObject.Find("scoopchild").GetComponent<tk2dSprite>().SortingOrder;
 			GameObject.Find("scoopchild").GetComponent<tk2dSprite>().SortingOrder=20;
 			
 		}
@@ -88,8 +90,11 @@ public class Drag : MonoBehaviour
 	void OnMouseUp()
 	{
 		Screen.showCursor = true;
-		// Snaps back to the press position with z 0.
+		// Snaps back to the press position with z 0; the scoop draws at its order from before the press.
 		gameObject.transform.position = setPosOnUP;
+		if (gameObject.transform.name == "Scoop") {
+			GameObject.Find("scoopchild").GetComponent<tk2dSprite>().SortingOrder=scoopOrder;
+		}
 		if(ActionUpEvent != null)
 			ActionUpEvent();
 	}

@@ -1634,8 +1634,7 @@ public class IceCream : MonoBehaviour {
 		if(Glass1.activeInHierarchy)
 		{
 
-			// In the Glass1 case no milkflav sprite is set here, unlike the other glasses. The
-			// milk colour alone changes.
+			GameObject.Find("milkflav").GetComponent<tk2dSprite>().SetSprite("greenflav1");
 			GameObject.Find("child1milk").GetComponent<tk2dSprite>().color = new Color(0,0.8f,0.3f,255);
 			iTween.ScaleTo(GameObject.Find("child1"),iTween.Hash("x",1,"y",1,"time",5,"oncomplete","StopParticles","oncompletetarget",this.gameObject));
 		}

@@ -25,8 +25,8 @@ public class SlideEffect : MonoBehaviour {
 	}
 
 /// <summary>
-/// Clears the flag, waits 0.5 s, then rotates. It removes this component after time seconds. Only
-/// rotateDone sets the flag back.
+/// Clears the flag, waits 0.5 s, then rotates. It removes this component after time seconds, once
+/// rotateDone has set the flag back.
 /// </summary>
 IEnumerator slideEffect(float angle,float time,float speed,string axis )
 	{
@@ -34,6 +34,10 @@ IEnumerator slideEffect(float angle,float time,float speed,string axis )
 		yield return new WaitForSeconds (0.5f);
 		iTween.RotateTo (gameObject,iTween.Hash(axis,angle, "time", time, "speed", speed, "onComplete", "rotateDone", "onCompleteTarget", this.gameObject));
 		yield return new WaitForSeconds (time);		
+		while (!isSlideEffectDone)
+		{
+			yield return null;
+		}
 		Destroy (gameObject.GetComponent<SlideEffect>());
 	}
 

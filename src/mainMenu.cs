@@ -63,8 +63,9 @@ public class mainMenu : MonoBehaviour {
 		
 		yield return new WaitForSeconds(2);
 		
-		// Each pass adds another jellyEffect and restarts itself, so the pulse recurs every two
+		// Each pass replaces the jellyEffect and restarts itself, so the pulse recurs every two
 		// seconds.
+		Destroy(playButton.GetComponent<jellyEffect>());
 		playButton.AddComponent<jellyEffect>();
 		
 		StartCoroutine(waitPlayButton());

@@ -104,6 +104,9 @@ public class PartsTests
 		Assert.Equal(90f, board.transform.eulerAngles.z);
 		Assert.True(SlideEffect.isSlideEffectDone);
 		Assert.Null(board.GetComponent<SlideEffect>());
+		Stage.Play("add Board SlideEffect 180 0.5 90 z; wait 3");
+		Assert.True(SlideEffect.isSlideEffectDone);
+		Assert.Null(board.GetComponent<SlideEffect>());
 		Stage.NoErrors();
 	}
 }
