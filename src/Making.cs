@@ -429,8 +429,7 @@ public class Making : MonoBehaviour {
 		iTween.MoveTo (Soda4, iTween.Hash ("x", 1f,"y" ,0f, "easetype", iTween.EaseType.linear, "oncomplete", "RotateBottle", "oncompletetarget", gameObject));
 		
 		if(Glass1.activeInHierarchy){GameObject.Find("child1").GetComponent<tk2dSprite>().SetSprite ("soda-red-glass-1");}	
-		if(Glass2.activeInHierarchy){GameObject.Find("child2").GetComponent<tk2dSprite>().SetSprite ("soda-red-glass-" +
-		                                                                                             "2");}	
+		if(Glass2.activeInHierarchy){GameObject.Find("child2").GetComponent<tk2dSprite>().SetSprite ("soda-red-glass-2");}	
 		if(Glass3.activeInHierarchy){GameObject.Find("child3").GetComponent<tk2dSprite>().SetSprite ("soda-red-glass-3");}	
 		if(Glass4.activeInHierarchy){GameObject.Find("child4").GetComponent<tk2dSprite>().SetSprite ("soda-red-glass-4");}	
 		
