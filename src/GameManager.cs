@@ -11,7 +11,7 @@ public class GameManager
 
 	public int i_TruckNo=1;
 	public int i_TruckColorNo=3;
-	public int i_SelectedCar=1;
+	public int i_SelectedGlass=1;
 	public int i_SelectedColor=1;
 	public int i_SelectedTyre=1;
 	public string s_DialogObjectName=string.Empty;

@@ -180,19 +180,19 @@ public class IceCream : MonoBehaviour {
 	void Start () {
 		// Exactly one glass is switched on here, and later steps branch on which glass is active.
 		// A value outside 1 to 4 leaves every glass off, and those branches then do nothing.
-		if(GameManager.Instance.i_SelectedCar==1)
+		if(GameManager.Instance.i_SelectedGlass==1)
 		{
 			Glass1.SetActive(true);
 		}
-		if(GameManager.Instance.i_SelectedCar==2)
+		if(GameManager.Instance.i_SelectedGlass==2)
 		{
 			Glass2.SetActive(true);
 		}
-		if(GameManager.Instance.i_SelectedCar==3)
+		if(GameManager.Instance.i_SelectedGlass==3)
 		{
 			Glass3.SetActive(true);
 		}
-		if(GameManager.Instance.i_SelectedCar==4)
+		if(GameManager.Instance.i_SelectedGlass==4)
 		{
 			Glass4.SetActive(true);
 		}

@@ -230,7 +230,7 @@ public class Making : MonoBehaviour {
 		scaleSodabutton ();
 		// Stores the chosen glass as 1 to 4 on the GameManager singleton so it is still known
 		// after the scene changes.
-		GameManager.Instance.i_SelectedCar = 1;
+		GameManager.Instance.i_SelectedGlass = 1;
 		
 		GameObject.Find ("InSound").audio.Play ();
 	}
@@ -241,7 +241,7 @@ public class Making : MonoBehaviour {
 		Glass2.SetActive (true);
 		iTween.MoveTo (Glass2, iTween.Hash ("x", -0.5f, "easetype", iTween.EaseType.easeInOutBack));
 		scaleSodabutton ();
-		GameManager.Instance.i_SelectedCar = 2;
+		GameManager.Instance.i_SelectedGlass = 2;
 		
 		GameObject.Find ("InSound").audio.Play ();
 	}
@@ -252,7 +252,7 @@ public class Making : MonoBehaviour {
 		Glass3.SetActive (true);
 		iTween.MoveTo (Glass3, iTween.Hash ("x", -0.5f, "easetype", iTween.EaseType.easeInOutBack));
 		scaleSodabutton ();
-		GameManager.Instance.i_SelectedCar = 3;
+		GameManager.Instance.i_SelectedGlass = 3;
 		
 		GameObject.Find ("InSound").audio.Play ();
 	}
@@ -263,7 +263,7 @@ public class Making : MonoBehaviour {
 		Glass4.SetActive (true);
 		iTween.MoveTo (Glass4, iTween.Hash ("x", -0.5f, "easetype", iTween.EaseType.easeInOutBack));
 		scaleSodabutton ();
-		GameManager.Instance.i_SelectedCar = 4;
+		GameManager.Instance.i_SelectedGlass = 4;
 		
 		GameObject.Find ("InSound").audio.Play ();
 	}

@@ -10,7 +10,7 @@ public class IceCreamTests
 	[Fact]
 	public void APassReachesTheFinalSceneAndTheDrinkEmpties()
 	{
-		GameManager.Instance.i_SelectedCar = 2;
+		GameManager.Instance.i_SelectedGlass = 2;
 		Stage.Open(2);
 		Stage.Play(Pass);
 		string steps = "buttonSound InSound BottleSound TaskSound buttonSound InSound TaskSound ScoopSound ScoopSound TaskSound buttonSound MenuSound TaskSound ChildSound"
@@ -48,7 +48,7 @@ public class IceCreamTests
 			Making.red = flavour == 1;
 			Making.brown = flavour == 2;
 			Making.yellow = flavour == 3;
-			GameManager.Instance.i_SelectedCar = 1;
+			GameManager.Instance.i_SelectedGlass = 1;
 			Stage.Open(2);
 			Assert.Equal(sprites[flavour], Stage.Sprite("child1").SpriteName);
 		}
@@ -65,7 +65,7 @@ public class IceCreamTests
 		};
 		foreach (object[] soda in cases)
 		{
-			GameManager.Instance.i_SelectedCar = (int)soda[1];
+			GameManager.Instance.i_SelectedGlass = (int)soda[1];
 			Stage.Open(2);
 			Stage.Play("wait 3; tap glassButton; wait 2; tap soda" + soda[0] + "; wait 0.5; tap Soda" + soda[0] + "; wait 5");
 			Assert.Equal(soda[2], Stage.Sprite("milkflav").SpriteName);

@@ -11,7 +11,7 @@ public class MakingTests
 		string steps = "buttonSound bounce1Sound bounce2Sound bounce3Sound bounce1Sound TaskSound InSound buttonSound InSound BottleSound TaskSound buttonSound MilkSound TaskSound"
 			+ " buttonSound InSound FlavorSound TaskSound";
 		Assert.Equal(steps.Split(' '), Stage.Sounds());
-		Assert.Equal(2, GameManager.Instance.i_SelectedCar);
+		Assert.Equal(2, GameManager.Instance.i_SelectedGlass);
 		Assert.Equal("soda-yellow-glass-2", Stage.Sprite("child2").SpriteName);
 		Assert.Equal(new Vector3(1f, 1f, 1f), Stage.Place("child2milk").localScale);
 		Assert.Equal(new Vector3(1f, 1f, 1f), Stage.Place("child2flav").localScale);

@@ -23,7 +23,7 @@ public class PartsTests
 	[Fact]
 	public void DraggedObjectsReturnUnlessTheScoopLandsInItsTarget()
 	{
-		GameManager.Instance.i_SelectedCar = 1;
+		GameManager.Instance.i_SelectedGlass = 1;
 		Stage.Open(2);
 		GameObject box = new GameObject("Box");
 		box.transform.position = new Vector3(1f, 2f, 5f);
