@@ -656,7 +656,7 @@ public class IceCream : MonoBehaviour {
 		GameObject.Find("scoopchild").GetComponent<tk2dSprite>().SortingOrder = -1;
 		// Scaling ScoopRect to zero removes the first drop target so the same scoop cannot land
 		// there twice.
-		GameObject.Find("ScoopRect").transform.localScale = new Vector3(0f,0f,0f);
+		GameObject.Find("ScoopRect").transform.localScale = Vector3.zero;
 
 
 		// The scoop returns after a 2 s delay. waitDrag shows the second target at 2 s and
@@ -678,7 +678,7 @@ public class IceCream : MonoBehaviour {
 
 		iTween.MoveTo(scoop,iTween.Hash("delay",2,"x",2.29f,"y",-1.35f,"easetype",iTween.EaseType.easeInOutBack,"oncomplete","backCup","oncompletetarget",this.gameObject));
 		// Hiding Scoop2Rect means no third drop target remains after this.
-		GameObject.Find("Scoop2Rect").transform.localScale = new Vector3(0f,0f,0f);
+		GameObject.Find("Scoop2Rect").transform.localScale = Vector3.zero;
 		finish = true;
 		GameObject.Find("ScoopSound").audio.Play();
 	}
@@ -1087,10 +1087,10 @@ public class IceCream : MonoBehaviour {
 
 		// Scale zero hides the four step buttons for the rest of the scene rather than destroying
 		// them.
-		glassButton.transform.localScale = new Vector3(0,0,0);
-		sodaButton.transform.localScale = new Vector3(0,0,0);
-		milkButton.transform.localScale = new Vector3(0,0,0);
-		syrupButton.transform.localScale = new Vector3(0,0,0);
+		glassButton.transform.localScale = Vector3.zero;
+		sodaButton.transform.localScale = Vector3.zero;
+		milkButton.transform.localScale = Vector3.zero;
+		syrupButton.transform.localScale = Vector3.zero;
 		sticker.GetComponent<tk2dButton>().enabled = true;
 
 
@@ -1537,7 +1537,7 @@ public class IceCream : MonoBehaviour {
 					Glass1.transform.GetChild(i).localScale=new Vector3(Glass1.transform.GetChild(i).localScale.x-0.35f,Glass1.transform.GetChild(i).localScale.y-0.35f,0f);
 					if(tap>=3)
 					{
-						Glass1.transform.GetChild(i).localScale=new Vector3(0f,0f,0f);
+						Glass1.transform.GetChild(i).localScale=Vector3.zero;
 						GameObject.Find("pipe1").GetComponent<tk2dButton>().enabled = false;
 						// Only the Glass1 branch sends the LetsDrink banner away. It is called
 						// once per child, so several identical tweens are queued.
@@ -1552,7 +1552,7 @@ public class IceCream : MonoBehaviour {
 					Glass2.transform.GetChild(i).localScale=new Vector3(Glass2.transform.GetChild(i).localScale.x-0.35f,Glass2.transform.GetChild(i).localScale.y-0.35f,0f);
 					if(tap>=3)
 					{
-						Glass2.transform.GetChild(i).localScale=new Vector3(0f,0f,0f);
+						Glass2.transform.GetChild(i).localScale=Vector3.zero;
 						GameObject.Find("pipe1").GetComponent<tk2dButton>().enabled = false;
 					}
 				}
@@ -1564,7 +1564,7 @@ public class IceCream : MonoBehaviour {
 					Glass3.transform.GetChild(i).localScale=new Vector3(Glass3.transform.GetChild(i).localScale.x-0.35f,Glass3.transform.GetChild(i).localScale.y-0.35f,0f);
 					if(tap>=3)
 					{
-						Glass3.transform.GetChild(i).localScale=new Vector3(0f,0f,0f);
+						Glass3.transform.GetChild(i).localScale=Vector3.zero;
 						GameObject.Find("pipe1").GetComponent<tk2dButton>().enabled = false;
 					}
 				}
@@ -1576,7 +1576,7 @@ public class IceCream : MonoBehaviour {
 					Glass4.transform.GetChild(i).localScale=new Vector3(Glass4.transform.GetChild(i).localScale.x-0.35f,Glass4.transform.GetChild(i).localScale.y-0.35f,0f);
 					if(tap>=3)
 					{
-						Glass4.transform.GetChild(i).localScale=new Vector3(0f,0f,0f);
+						Glass4.transform.GetChild(i).localScale=Vector3.zero;
 						GameObject.Find("pipe1").GetComponent<tk2dButton>().enabled = false;
 					}
 				}
